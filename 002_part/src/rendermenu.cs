@@ -18,6 +18,8 @@ public class rendermenu : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		// The HUD (Guimanager) reads rendergui; choosing a level sets render.
+		rendergui = render;
 		// Read before the freeze below, so it holds the scale from before this frame.
 		time = Time.timeScale;
 		if (start == false){
