@@ -62,7 +62,8 @@ public static class Game {
 				}
 				case "get": {
 					var (target, member) = Member(w);
-					return (member is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)member).GetValue(target)) + "\n";
+					var value = member is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)member).GetValue(target);
+					return (value is Array list ? string.Join(", ", list.Cast<object>()) : value) + "\n";
 				}
 				case "show": return string.Concat(Engine.draws.Select(d => d + "\n"));
 				default: throw new Exception("unknown command " + w[0]);

@@ -34,7 +34,9 @@ namespace UnityEngine {
 
 	public sealed class GameObject : Object {
 		internal List<Component> components = new List<Component>();
-		internal bool active = true, kept;
+		// Unity 4's active: whether the object is active.
+		public bool active = true;
+		internal bool kept;
 		public string tag = "Untagged";
 		public Transform transform;
 		public GameObject(string name) {
@@ -108,6 +110,7 @@ namespace UnityEngine {
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		public void SetColor(string property, Color color) => colors[property] = color;
 		public Color GetColor(string property) => colors.TryGetValue(property, out var c) ? c : default;
+		public override string ToString() => $"{name} {GetColor("_Color")}";
 	}
 
 	public struct Vector2 {

@@ -259,8 +259,7 @@ public class JobTests {
 	public void EveryCarMaterialTakesTheColour() {
 		Menu();
 		Do("set garage colorselection color 1 0 0", "frames 1");
-		foreach (var m in GameObject.Find("garage").GetComponent<colorselection>().materials)
-			Assert.Equal("1 0 0", m.GetColor("_Color").ToString());
+		Assert.Equal("body 1 0 0, glass 1 0 0", Get("garage colorselection materials"));
 	}
 
 	[Fact]
@@ -307,8 +306,7 @@ public class JobTests {
 	[Fact]
 	public void UpgradeMenuStaysActiveInRaces() {
 		Started();
-		GameObject.Find("$upgradeMenu").SetActive(false);
-		Do("frames 1");
+		Do("set $upgradeMenu GameObject active false", "frames 1");
 		Assert.Equal("True", Get("$upgradeMenu GameObject activeSelf"));
 	}
 

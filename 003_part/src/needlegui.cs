@@ -13,7 +13,7 @@ public class needlegui : MonoBehaviour {
 	}
 
 	void OnGUI () {
-		if(si && gui.render && gui.showmenu == false){
+		if(si && gui.render){
 			// Same rect as the speedometer; the needle turns around its centre.
 			Rect rect = new Rect(Screen.width -Screen.width/2 -Screen.width/8,Screen.height-Screen.height/4,Screen.width/4,Screen.height/4);
 			GUIUtility.RotateAroundPivot(gui.speed,new Vector2(rect.x+rect.width/2,rect.y+rect.height/2));
