@@ -24,9 +24,11 @@ namespace UnityEngine {
 		public static void Send(Component c, string message, params object[] args) {
 			if (!(c is MonoBehaviour)) return;
 			var type = c.GetType();
-			if (!methods.TryGetValue((type, message), out var m))
+			if (!methods.TryGetValue((type, message), out var m)) {
 				for (var t = type; m == null && t != null; t = t.BaseType)
-					methods[(type, message)] = m = t.GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+					m = t.GetMethod(message, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+				methods[(type, message)] = m;
+			}
 			if (m == null) return;
 			try {
 				m.Invoke(c, m.GetParameters().Length == 0 ? null : args);
@@ -43,7 +45,7 @@ namespace UnityEngine {
 			Input.was = Input.held;
 			Input.held = button;
 			Input.keysBefore = Input.keys;
-			Input.keys = new HashSet<string>(keys.Select(k => k.ToLowerInvariant()));
+			Input.keys = new HashSet<string>(keys, keys.Comparer);
 			foreach (var b in Scripts(false)) {
 				if (!b.started) {
 					b.started = true;

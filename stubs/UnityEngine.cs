@@ -162,8 +162,8 @@ namespace UnityEngine {
 		public static bool GetMouseButton(int button) => held;
 		public static bool GetMouseButtonDown(int button) => held && !was;
 		public static bool GetMouseButtonUp(int button) => !held && was;
-		public static bool GetKey(string name) => keys.Contains(name.ToLowerInvariant());
-		public static bool GetKeyDown(KeyCode key) => GetKey(key.ToString()) && !keysBefore.Contains(key.ToString().ToLowerInvariant());
+		public static bool GetKey(string name) => keys.Contains(name);
+		public static bool GetKeyDown(KeyCode key) => GetKey(key.ToString()) && !keysBefore.Contains(key.ToString());
 		public static float GetAxis(string axis) => (GetKey("up") || GetKey("w") ? 1 : 0) - (GetKey("down") || GetKey("s") ? 1 : 0);
 	}
 	public static class Application {
