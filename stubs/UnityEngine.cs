@@ -79,6 +79,7 @@ namespace UnityEngine {
 		internal bool started;
 		// Runs the named method after the given time in scaled seconds.
 		public void Invoke(string methodName, float time) => Engine.invokes.Add((this, methodName, Time.time + time));
+		public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.who == this && i.method == methodName);
 		public static void print(object message) => Engine.log.Add(message?.ToString() ?? "Null");
 	}
 	public class Transform : Component {
@@ -159,6 +160,8 @@ namespace UnityEngine {
 		internal static bool held, was;
 		internal static HashSet<string> keys = new HashSet<string>(), keysBefore = new HashSet<string>();
 		public static Vector3 acceleration;
+		// Screen coordinates: origin bottom-left.
+		public static Vector3 mousePosition => new Vector3(Engine.mouse.x, Screen.height - Engine.mouse.y);
 		public static bool GetMouseButton(int button) => held;
 		public static bool GetMouseButtonDown(int button) => held && !was;
 		public static bool GetMouseButtonUp(int button) => !held && was;

@@ -53,6 +53,7 @@ public class JobTests {
 		Assert.Contains("texture menucompleto", Do("show"));
 		Do("click 300 380", "frames 1", "click 300 290", "frames 1");
 		Assert.Equal("False", Get("music GameObject activeSelf"));
+		Assert.Equal(0, Time.timeScale);
 		Do("click 300 380", "frames 1", "click 300 380", "frames 1");
 		Assert.Equal("False", Get("Coinpickupsound GameObject activeSelf"));
 		Assert.Equal("False", Get("$upgradeMenu rendermenu generalsound"));
@@ -61,6 +62,7 @@ public class JobTests {
 		Assert.Equal(1, Time.timeScale);
 		Do("click 750 10", "frames 1", "click 300 290", "frames 1");
 		Assert.Equal("3", Get("$GUIMANAGER Guimanager startdelay"));
+		Assert.Equal("False", Get("music GameObject activeSelf"));
 		Do("click 750 10", "frames 1", "click 300 480", "frames 1");
 		Assert.Equal("True", Get("$mainMenu mainmenubg render"));
 		Assert.Contains("texture background 0,0 800x600", Do("show"));
@@ -94,6 +96,8 @@ public class JobTests {
 		Assert.Contains("texture muerte 200,150 400x300", Do("show"));
 		Assert.Equal("False", Get("needle GameObject activeSelf"));
 		Assert.Equal(0, Time.timeScale);
+		Do("frames 1");
+		Assert.Equal("False", Get("$upgradeMenu rendermenu carsound"));
 		Do("click 350 400", "frames 1");
 		Assert.Equal("False", Get("death death dying"));
 		Assert.Equal("1", Get("$GlobalScoreManager scoremanager life"));
@@ -132,7 +136,7 @@ public class JobTests {
 		Started();
 		Do("enter finish jeepfinal", "frames 1");
 		var panel = Do("show");
-		Assert.Contains("texture texturas[3] 333,310 133x150", panel);
+		Assert.Contains("texture texturas[3] 333,270 133x150", panel);
 		Assert.Equal(3, Count(panel, "texturas[17]"));
 		Do("click 400 400", "frames 1");
 		Assert.Equal("20", Get("$GlobalScoreManager scoremanager Score"));

@@ -29,7 +29,7 @@ public class rendermenu : MonoBehaviour {
 		if (dead || start==false){  
 			carsound=false;
 		}
-		if (start==true){
+		else if (start==true){
 		carsound=generalsound;
 		}
 	}

@@ -169,7 +169,8 @@ public class Guimanager : MonoBehaviour {
 		// transform position to default
 		playerpos.transform.position = restartpos.position;
 		playerpos.transform.rotation = restartpos.rotation;
-		// use function delay
+		// use function delay, dropping a countdown still pending
+		CancelInvoke("delayrestart");
 		delayrestart ();
 		// reset values
 		Timeplaying = Timeplaying-Time.time;
@@ -517,7 +518,7 @@ public class Guimanager : MonoBehaviour {
 
 					// Quit end.
 					// Sound.
-						if(menusoundrect.Contains(Event.current.mousePosition)){
+						if(soundbtn == true && menusoundrect.Contains(Event.current.mousePosition)){
 						// toggle the sound music manager.
 						print("si");
 							mousedown = false;
@@ -529,9 +530,8 @@ public class Guimanager : MonoBehaviour {
 						if(audio == true){
 							soundmanager.SetActive(false);
 							audio = false;
-							// Each toggle resets timeScale to 1, so changing audio settings also
-							// unpauses for a frame until the menu pass ends.
-							Time.timeScale = 1;
+							// The pause menu stays open, so the game stays paused.
+							Time.timeScale = 0;
 
 
 						}
@@ -539,7 +539,7 @@ public class Guimanager : MonoBehaviour {
 							soundmanager.SetActive(true);
 							audio= true;
 
-							Time.timeScale = 1;
+							Time.timeScale = 0;
 
 						}
 						audiobtn = false;
@@ -560,7 +560,7 @@ public class Guimanager : MonoBehaviour {
 							carsoundgui = false;
 							rendergui.carsound = false;
 							rendergui.generalsound = false;
-							Time.timeScale = 1;
+							Time.timeScale = 0;
 
 
 						}
@@ -571,7 +571,7 @@ public class Guimanager : MonoBehaviour {
 							rendergui.carsound = true;}
 							carsoundgui = true;
 							rendergui.generalsound = true;
-							Time.timeScale = 1;
+							Time.timeScale = 0;
 						}
 					audiobtn = false;
 						soundbtn = false;

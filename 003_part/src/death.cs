@@ -34,10 +34,10 @@ public class death : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		// when the player has no life left enable the real death
-		if(score.life <= 0){
+		if(score.life <= 0 && dying == false){
 		
 			dying = true;
-			// Runs every frame while life is zero, not once.
+			// Once a death; retry sets life back to 1.
 			AddsManager.showAdd ();
 		}
 

@@ -11,8 +11,8 @@ public class esquina : MonoBehaviour {
 	
 	void Update () {
 		transform.position = new Vector3(Screen.width - Screen.width/4,Screen.height - Screen.height/4);
-		// Event.current is only set inside GUI calls, so in Update it is usually null.
-		if(Event.current != null && boton.Contains(Event.current.mousePosition)){
+		// Input.mousePosition has its origin at the bottom-left; boton is in GUI coordinates.
+		if(boton.Contains(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y))){
 			print("si estoy");}
 	}
 }

@@ -39,7 +39,7 @@ public class finishline : MonoBehaviour
 		rects[10] = new Rect(Screen.width/2-Screen.width/4,Screen.height/2-Screen.height/3, Screen.width/6, Screen.height/6);
 		rects[11] = new Rect(Screen.width/2-Screen.width/4+Screen.width/5.5f,Screen.height/2-Screen.height/3, Screen.width/6, Screen.height/6);
 		rects[12] = new Rect(Screen.width/2-Screen.width/4+Screen.width/5.5f+Screen.width/5.5f,Screen.height/2-Screen.height/3, Screen.width/6, Screen.height/6);
-		rects[9] = new Rect(Screen.width/2-Screen.width/4+Screen.width/6,Screen.height/2-Screen.height/4+Screen.width/5, Screen.width/6, Screen.height/4);
+		rects[9] = new Rect(Screen.width/2-Screen.width/4+Screen.width/6,Screen.height/2-Screen.height/4+Screen.height/5, Screen.width/6, Screen.height/4);
 	}
 	
 	// Update is called once per frame
