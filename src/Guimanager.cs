@@ -148,8 +148,8 @@ public class Guimanager : MonoBehaviour {
 	public void died(){
 
 		// reset player rigidbody
-		playerpos.rigidbody.velocity = new Vector3(0,0,0);
-		playerpos.rigidbody.angularVelocity = new Vector3(0,0,0);
+		playerpos.rigidbody.velocity = Vector3.zero;
+		playerpos.rigidbody.angularVelocity = Vector3.zero;
 		playerpos.transform.rotation = restartpos.rotation;
 
 

@@ -36,8 +36,7 @@ public class upgrade : MonoBehaviour
 			UnityEngine.Object.Instantiate(this.UpgradePrefab, this.noup[this.index].transform.position, Quaternion.identity);
 			UnityEngine.Object.Destroy(this.noup[this.index]);
 			this.index++;
-			scoremanager obj = this.score;
-			obj.Score -= 10;
+			this.score.Score -= 10;
 			if (this.gameObject.name == "controlbtn")
 			{
 				this.CarStats.carsteer += 10;
