@@ -17,21 +17,21 @@ public class colorselection : MonoBehaviour {
 		gui.SetActive (false);
 
 		// sEt like white all the materials
-		foreach(Material mm in materials){
+		foreach(Material material in materials){
 			// We load first the color white because in that case i dont care about the tint, color are clean in the first use.
 			color = new Color(1.0f,1.0f,1.0f);
 			// We set the color on this shader and create the relation with the shader for this material only
-			mm.SetColor("_Color", color);
+			material.SetColor("_Color", color);
 			
 		}
 	}
 	
 	void Update () {
 		// We set the chosen color on the shader of every material each frame.
-		foreach(Material mm in materials){
+		foreach(Material material in materials){
 
 			// See on start for explanation
-			mm.SetColor("_Color", color);
+			material.SetColor("_Color", color);
 			
 		}
 

@@ -114,26 +114,26 @@ public class finishline : MonoBehaviour
 
 				// Total seconds from the four timer digits, e.g. minutes 0,2 and seconds 1,5 gives
 				// 2*60+15 = 135.
-				int a =((gui.minutes1*10+gui.minutes2)*60)+(gui.seconds1*10+gui.seconds2);
+				int totalseconds =((gui.minutes1*10+gui.minutes2)*60)+(gui.seconds1*10+gui.seconds2);
 
 
 				// Up to 60 s earns three stars, 61-119 two, and 120-149 one. At 150 or more only
 				// the empty stars remain.
-				if(a<=60)
+				if(totalseconds<=60)
 				{
 					GUI.DrawTexture(rects[10],texturas[17]);
 					GUI.DrawTexture(rects[11],texturas[17]);
 					GUI.DrawTexture(rects[12],texturas[17]);
 					
 				}
-				else if(a<120)
+				else if(totalseconds<120)
 				{	
 					GUI.DrawTexture(rects[10],texturas[17]);
 					GUI.DrawTexture(rects[11],texturas[17]);
 					GUI.DrawTexture(rects[12],texturas[18]);
 					
 				}
-				else if(a<150)
+				else if(totalseconds<150)
 				{
 					GUI.DrawTexture(rects[10],texturas[17]);
 					GUI.DrawTexture(rects[11],texturas[18]);

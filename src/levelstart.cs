@@ -3,22 +3,22 @@ using UnityEngine;
 public class levelstart : MonoBehaviour
 {
 	// Use this for initialization
-	GameObject updatemenu;
+	GameObject upgrademenu;
 	void Start ()
 	{
-		updatemenu = GameObject.Find("$upgradeMenu");
-		updatemenu.SetActive(true);
+		upgrademenu = GameObject.Find("$upgradeMenu");
+		upgrademenu.SetActive(true);
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{	
-		if(updatemenu==null)
+		if(upgrademenu==null)
 		{
-			updatemenu = GameObject.Find("$upgradeMenu");
+			upgrademenu = GameObject.Find("$upgradeMenu");
 		}
 		// Forced active every frame, so anything else deactivating the upgrade menu is undone on
 		// the next frame.
-		updatemenu.SetActive(true);
+		upgrademenu.SetActive(true);
 	}
 }
